@@ -1,0 +1,6 @@
+namespace FT
+{
+	public class BasePageUI : System.Web.UI.Page
+	{
+	}
+}
