@@ -83,7 +83,7 @@ public partial class BackOfficeRedirect : FT.BasePageUI
             }
 			
             OperatingSystem=OperatingSystem.ToUpper();
-            if (OperatingSystem == "NETNET" || OperatingSystem == "NETNETSL" || OperatingSystem == "NET.NET HT" || OperatingSystem == "NET.NET HT TAB" || OperatingSystem == "NET.NET HT MOBILE")
+            if ((OperatingSystem == "NETNET" || OperatingSystem == "NETNETSL" || OperatingSystem == "NET.NET HT" || OperatingSystem == "NET.NET HT TAB" || OperatingSystem == "NET.NET HT MOBILE") && user_input == CALLER_SESSION_ID)
             {
 
                 Response.Redirect(RedirectURL);
