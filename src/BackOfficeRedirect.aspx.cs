@@ -73,7 +73,7 @@ public partial class BackOfficeRedirect : FT.BasePageUI
 
             string UserIdEncry = Encrypt(UserName);         
 
-            if (loadBalanceFlag == "1")
+            if (loadBalanceFlag != "2")
             {
                 RedirectURL = ConfigManager.MELMENIX_BACKOFFICE_URL + "?srvClCd=" + UserIdEncry + "&" + ConfigManager.BACKOFFICE_URL_CONSTANT;
             }
