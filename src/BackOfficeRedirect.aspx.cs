@@ -35,61 +35,61 @@ public partial class BackOfficeRedirect : FT.BasePageUI
 	{
 		try
 		{
-			string UserName = string.Empty;
-			string userId = string.Empty;
-			string OperatingSystem = string.Empty;
-            string user_input = string.Empty;
+			string UserId = string.Empty;
+			string GroupId = string.Empty;
+			string Product = string.Empty;
+            string SessionKey = string.Empty;
             string loadBalanceFlag = "1";
 			string RedirectURL = string.Empty;
 
 			if (Request.QueryString["UserId"] != null)
 			{
-				UserName = Request.QueryString["UserId"].ToString();
+				UserId = Request.QueryString["UserId"].ToString();
 			}
 
 			if (Request.QueryString["GroupID"] != null)
 			{
-				 userId= Request.QueryString["GroupID"].ToString();
+				 GroupId= Request.QueryString["GroupID"].ToString();
 			}
 			if (Request.QueryString["Product"] != null)
 			{
-				OperatingSystem = Request.QueryString["Product"].ToString().Trim();
+				Product = Request.QueryString["Product"].ToString().Trim();
 			}
 			
 			if (Request.QueryString["Key"] != null)
 			{
-				user_input = Request.QueryString["Key"].ToString();
+				SessionKey = Request.QueryString["Key"].ToString();
 			}
 			if (Request.QueryString["Link"] != null)
 			{
 				loadBalanceFlag = Request.QueryString["Link"].ToString();
 			}
-			if (user_input == "" && Request.QueryString["SessionID"] != null)
+			if (SessionKey == "" && Request.QueryString["SessionID"] != null)
 			{
-				user_input = Request.QueryString["SessionID"].ToString();
+				SessionKey = Request.QueryString["SessionID"].ToString();
 			}           
 
-            string CALLER_SESSION_ID = CommonMethods.GetSessionId(UserName, userId, 0);
+            string StoredSessionId = CommonMethods.GetSessionId(UserId, GroupId, 0);
 
-            string UserIdEncry = Encrypt(UserName);         
+            string EncryptedUserId = Encrypt(UserId);         
 
             if (loadBalanceFlag != "2")
             {
-                RedirectURL = ConfigManager.MELMENIX_BACKOFFICE_URL + "?srvClCd=" + UserIdEncry + "&" + ConfigManager.BACKOFFICE_URL_CONSTANT;
+                RedirectURL = ConfigManager.MELMENIX_BACKOFFICE_URL + "?srvClCd=" + EncryptedUserId + "&" + ConfigManager.BACKOFFICE_URL_CONSTANT;
             }
             else if (loadBalanceFlag == "2")
             {
-                RedirectURL = ConfigManager.MELMENIX_BACKOFFICE2_URL + "?srvClCd=" + UserIdEncry + "&" + ConfigManager.BACKOFFICE2_URL_CONSTANT;
+                RedirectURL = ConfigManager.MELMENIX_BACKOFFICE2_URL + "?srvClCd=" + EncryptedUserId + "&" + ConfigManager.BACKOFFICE2_URL_CONSTANT;
             }
 			
-            OperatingSystem=OperatingSystem.ToUpper();
-            if ((OperatingSystem == "NETNET" || OperatingSystem == "NETNETSL" || OperatingSystem == "NET.NET HT" || OperatingSystem == "NET.NET HT TAB" || OperatingSystem == "NET.NET HT MOBILE") && user_input == CALLER_SESSION_ID)
+            Product=Product.ToUpper();
+            if ((Product == "NETNET" || Product == "NETNETSL" || Product == "NET.NET HT" || Product == "NET.NET HT TAB" || Product == "NET.NET HT MOBILE") && SessionKey == StoredSessionId)
             {
 
                 Response.Redirect(RedirectURL);
 
             }
-            else if (user_input == CALLER_SESSION_ID)
+            else if (SessionKey == StoredSessionId)
             {                
                 ClientScript.RegisterStartupScript(GetType(), "OpenBackOffice", "<script>javascript:window.open('" + RedirectURL + "');</script>");
             }
@@ -111,18 +111,18 @@ public partial class BackOfficeRedirect : FT.BasePageUI
         
 		for (int intcount = 0; intcount < strUserId.Length; intcount++)
 		{
-			byte[] MyChar = System.Text.Encoding.ASCII.GetBytes(strUserId.Substring(intcount, 1));
-			sbyte MyChar1 = (sbyte)MyChar[0];
-			sbyte HexValue = 111;
-			int asciiVal = MyChar1 ^ HexValue;
-			EncryptedValue += ToHexadecimal(asciiVal);
+			byte[] CharBytes = System.Text.Encoding.ASCII.GetBytes(strUserId.Substring(intcount, 1));
+			sbyte CharValue = (sbyte)CharBytes[0];
+			sbyte XorKey = 111;
+			int EncodedValue = CharValue ^ XorKey;
+			EncryptedValue += ToHexadecimal(EncodedValue);
 		}
 		return EncryptedValue;
 	}
 
 	private string ToHexadecimal(int n)
 	{
-		string HexNaumber = string.Empty;
+		string HexNumber = string.Empty;
 		if (n == 0)
 		{
 			return "";
@@ -134,27 +134,27 @@ public partial class BackOfficeRedirect : FT.BasePageUI
 		switch (remainder)
 		{
 			case 10:
-				HexNaumber = n + "A";
+				HexNumber = n + "A";
 				break;
 			case 11:
-				HexNaumber = n + "B";
+				HexNumber = n + "B";
 				break;
 			case 12:
-				HexNaumber = n + "C";
+				HexNumber = n + "C";
 				break;
 			case 13:
-				HexNaumber = n + "D";
+				HexNumber = n + "D";
 				break;
 			case 14:
-				HexNaumber = n + "E";
+				HexNumber = n + "E";
 				break;
 			case 15:
-				HexNaumber = n + "F";
+				HexNumber = n + "F";
 				break;
 			default:
-				HexNaumber = n + "" + remainder;
+				HexNumber = n + "" + remainder;
 				break;
 		}
-		return HexNaumber;
+		return HexNumber;
 	}
 }
