@@ -44,29 +44,29 @@ public partial class BackOfficeRedirect : FT.BasePageUI
 
 			if (Request.QueryString["UserId"] != null)
 			{
-				UserId = Request.QueryString["UserId"].ToString();
+				UserId = Request.QueryString["UserId"];
 			}
 
 			if (Request.QueryString["GroupID"] != null)
 			{
-				 GroupId= Request.QueryString["GroupID"].ToString();
+				 GroupId= Request.QueryString["GroupID"];
 			}
 			if (Request.QueryString["Product"] != null)
 			{
-				Product = Request.QueryString["Product"].ToString().Trim();
+				Product = Request.QueryString["Product"].Trim();
 			}
 			
 			if (Request.QueryString["Key"] != null)
 			{
-				SessionKey = Request.QueryString["Key"].ToString();
+				SessionKey = Request.QueryString["Key"];
 			}
 			if (Request.QueryString["Link"] != null)
 			{
-				loadBalanceFlag = Request.QueryString["Link"].ToString();
+				loadBalanceFlag = Request.QueryString["Link"];
 			}
 			if (SessionKey == "" && Request.QueryString["SessionID"] != null)
 			{
-				SessionKey = Request.QueryString["SessionID"].ToString();
+				SessionKey = Request.QueryString["SessionID"];
 			}           
 
             string StoredSessionId = CommonMethods.GetSessionId(UserId, GroupId, 0);
@@ -100,7 +100,7 @@ public partial class BackOfficeRedirect : FT.BasePageUI
 		}
 		catch (Exception ex)
 		{
-			LogWriter.WriteLog("BackOfficeRedirect.aspx", "Load", ex.Message.ToString());
+			LogWriter.WriteLog("BackOfficeRedirect.aspx", "Load", ex.Message);
 		}
 	}
 
@@ -112,9 +112,8 @@ public partial class BackOfficeRedirect : FT.BasePageUI
 		for (int intcount = 0; intcount < strUserId.Length; intcount++)
 		{
 			byte[] CharBytes = System.Text.Encoding.ASCII.GetBytes(strUserId.Substring(intcount, 1));
-			sbyte CharValue = (sbyte)CharBytes[0];
 			sbyte XorKey = 111;
-			int EncodedValue = CharValue ^ XorKey;
+			int EncodedValue = CharBytes[0] ^ XorKey;
 			EncryptedValue += ToHexadecimal(EncodedValue);
 		}
 		return EncryptedValue;
