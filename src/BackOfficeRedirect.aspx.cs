@@ -129,7 +129,6 @@ public partial class BackOfficeRedirect : FT.BasePageUI
 		int remainder = n % 16;
 
 		n = n / 16;
-		ToHexadecimal(n);
 		switch (remainder)
 		{
 			case 10:
