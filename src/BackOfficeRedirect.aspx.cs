@@ -77,7 +77,7 @@ public partial class BackOfficeRedirect : FT.BasePageUI
             {
                 RedirectURL = ConfigManager.MELMENIX_BACKOFFICE_URL + "?srvClCd=" + EncryptedUserId + "&" + ConfigManager.BACKOFFICE_URL_CONSTANT;
             }
-            else if (loadBalanceFlag == "2")
+            else
             {
                 RedirectURL = ConfigManager.MELMENIX_BACKOFFICE2_URL + "?srvClCd=" + EncryptedUserId + "&" + ConfigManager.BACKOFFICE2_URL_CONSTANT;
             }
